@@ -46,7 +46,7 @@ namespace Examiner
                     List<Question> questions = Question.ReadFromFile(topic.FileName);
                     for (int i = 0; i < topic.NumberOfQuestions; i++)
                     {
-                        int index = _rnd.Next(questions.Count - 1);
+                        int index = _rnd.Next(questions.Count);
                         foreach (Question question in questions)
                         {
                             if (index == 0)

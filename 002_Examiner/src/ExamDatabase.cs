@@ -9,6 +9,33 @@ namespace Examiner
     {
         private IObjectContainer _objectContainer = null;
 
+        private StoredItems<User> _users;
+
+        private StoredItems<UserGroup> _groups;
+
+        public StoredItems<User> Users
+        {
+            get { return _users; }
+        }
+
+        public StoredItems<UserGroup> Groups
+        {
+            get { return _groups; }
+        }
+
+        public ExamDatabase()
+        {
+            _users = new StoredItems<User>(this);
+            _groups = new StoredItems<UserGroup>(this);
+        }
+
+        public static void CreateDataBase(String fileName, ExamDatabase examDatabase)
+        {
+            System.IO.File.Delete(fileName);
+            examDatabase.Open(fileName);
+            examDatabase.Commit();
+        }
+
         public void Open(String fileName)
         {
             Db4oFactory.Configure().ObjectClass(typeof(Examinee)).CascadeOnUpdate(true);

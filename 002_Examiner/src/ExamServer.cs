@@ -114,7 +114,7 @@ namespace Examiner
                         for (int i = 0; i < topic.NumberOfQuestions; i++)
                         {
                             Random r = new Random();
-                            int index = r.Next(questions.Count - 1);
+                            int index = r.Next(questions.Count);
                             foreach (Question question in questions)
                             {
                                 if (index == 0)
