@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Examiner
+{
+    public partial class FCreatePasswords : Form
+    {
+        public FCreatePasswords()
+        {
+            InitializeComponent();
+        }
+    }
+}
