@@ -372,6 +372,7 @@ namespace Examiner
         {
             btnRemoveExam.Enabled = lvwPendingExams.SelectedItems.Count > 0;
             btnEditExam.Enabled = lvwPendingExams.SelectedItems.Count == 1;
+            mnuToolsCreatePaperTests.Enabled = lvwPendingExams.SelectedItems.Count > 0;
         }
 
         private void lvwPassedExams_SelectedIndexChanged(object sender, EventArgs e)
@@ -813,7 +814,7 @@ namespace Examiner
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 FPaperTestCreation paperTestCreation = new FPaperTestCreation();
-                foreach (ListViewItem item in lvwExams.SelectedItems)
+                foreach (ListViewItem item in lvwPendingExams.SelectedItems)
                 {
                     paperTestCreation.Exams.Add(item.Tag as Exam);
                 }

@@ -30,13 +30,13 @@ namespace Examiner
             this.txtTests.ReadOnly = true;
             this.txtTests.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             this.txtTests.Size = new System.Drawing.Size(560, 380);
-            this.txtTests.TabIndex = 0;
+            this.txtTests.TabIndex = 2;
             this.txtTests.WordWrap = false;
             this.btnPrint.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnPrint.Location = new System.Drawing.Point(416, 401);
             this.btnPrint.Name = "btnPrint";
             this.btnPrint.Size = new System.Drawing.Size(75, 23);
-            this.btnPrint.TabIndex = 1;
+            this.btnPrint.TabIndex = 0;
             this.btnPrint.Text = "Печать...";
             this.btnPrint.UseVisualStyleBackColor = true;
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
@@ -45,7 +45,7 @@ namespace Examiner
             this.btnClose.Location = new System.Drawing.Point(497, 401);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);
-            this.btnClose.TabIndex = 2;
+            this.btnClose.TabIndex = 1;
             this.btnClose.Text = "Закрыть";
             this.btnClose.UseVisualStyleBackColor = true;
             this.printDocument1.DocumentName = "Бумажные тесты";

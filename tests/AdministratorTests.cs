@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Examiner.Tests
+{
+    public class AdministratorTests
+    {
+        [Fact]
+        public void ReportSortsByTheClickedColumnBothWays()
+        {
+            ListView report = new ListView();
+            report.CreateControl();
+            ColumnSorter.ListViewColumnSorter sorter = new ColumnSorter.ListViewColumnSorter();
+            report.ListViewItemSorter = sorter;
+            report.Items.Add(new ListViewItem(new string[] { "1", "Петров" }));
+            report.Items.Add(new ListViewItem(new string[] { "2", "Иванов" }));
+            report.Items.Add(new ListViewItem(new string[] { "3", "Сидоров" }));
+            Assert.Equal("Петров", report.Items[0].SubItems[1].Text);
+
+            sorter.SortColumn = 1;
+            sorter.Order = SortOrder.Ascending;
+            report.Sort();
+            Assert.Equal(new string[] { "2", "1", "3" }, new string[] { report.Items[0].Text, report.Items[1].Text, report.Items[2].Text });
+
+            sorter.Order = SortOrder.Descending;
+            report.Sort();
+            Assert.Equal(new string[] { "3", "1", "2" }, new string[] { report.Items[0].Text, report.Items[1].Text, report.Items[2].Text });
+        }
+
+        [Fact]
+        public void PaperTestsWriteEachVariantAndTheRightAnswerList()
+        {
+            string folder = TestData.NewFolder();
+            string questionFile = Path.Combine(folder, "topic.xml");
+            Question.WriteToFile(questionFile, new List<Question>(new Question[] {
+                TestData.MakeQuestion("first", false, true, false),
+                TestData.MakeQuestion("second", false, true),
+                TestData.MakeQuestion("third", false, true, false, false) }));
+            string paperFolder = TestData.NewFolder();
+
+            FPaperTestCreation paperTestCreation = new FPaperTestCreation();
+            paperTestCreation.Exams.Add(TestData.MakeExam("Exam", false, TestData.MakeTopic(questionFile, 2)));
+            paperTestCreation.NumberOfTestCopies = 2;
+            paperTestCreation.CreateRightAnswerList = true;
+            paperTestCreation.SaveTests = true;
+            paperTestCreation.FolderToSaveTests = paperFolder;
+            paperTestCreation.Show();
+            paperTestCreation.Close();
+
+            string variant = File.ReadAllText(Path.Combine(paperFolder, "Exam - вариант 2.txt"));
+            Assert.Contains("2. ", variant);
+            Assert.Contains("    б) ", variant);
+            Assert.DoesNotContain("3. ", variant);
+            string answers = File.ReadAllText(Path.Combine(paperFolder, "Exam - правильные ответы.txt"));
+            Assert.Contains("Вариант 1: 1 - б; 2 - б;", answers);
+            Assert.Contains("Вариант 2: 1 - б; 2 - б;", answers);
+        }
+    }
+}
