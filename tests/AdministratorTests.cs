@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -14,9 +15,9 @@ namespace Examiner.Tests
             report.CreateControl();
             ColumnSorter.ListViewColumnSorter sorter = new ColumnSorter.ListViewColumnSorter();
             report.ListViewItemSorter = sorter;
-            report.Items.Add(new ListViewItem(new string[] { "1", "Петров" }));
-            report.Items.Add(new ListViewItem(new string[] { "2", "Иванов" }));
-            report.Items.Add(new ListViewItem(new string[] { "3", "Сидоров" }));
+            report.Items.Add(new ListViewItem(new string[] { "1", "Петров", new DateTime(2026, 12, 1).ToShortDateString(), string.Format("{0:P}", 1.0) }));
+            report.Items.Add(new ListViewItem(new string[] { "2", "Иванов", new DateTime(2025, 12, 2).ToShortDateString(), string.Format("{0:P}", 0.875) }));
+            report.Items.Add(new ListViewItem(new string[] { "3", "Сидоров", new DateTime(2026, 1, 15).ToShortDateString(), string.Format("{0:P}", 0.75) }));
             Assert.Equal("Петров", report.Items[0].SubItems[1].Text);
 
             sorter.SortColumn = 1;
@@ -27,6 +28,15 @@ namespace Examiner.Tests
             sorter.Order = SortOrder.Descending;
             report.Sort();
             Assert.Equal(new string[] { "3", "1", "2" }, new string[] { report.Items[0].Text, report.Items[1].Text, report.Items[2].Text });
+
+            sorter.SortColumn = 2;
+            sorter.Order = SortOrder.Ascending;
+            report.Sort();
+            Assert.Equal(new string[] { "2", "3", "1" }, new string[] { report.Items[0].Text, report.Items[1].Text, report.Items[2].Text });
+
+            sorter.SortColumn = 3;
+            report.Sort();
+            Assert.Equal(new string[] { "3", "2", "1" }, new string[] { report.Items[0].Text, report.Items[1].Text, report.Items[2].Text });
         }
 
         [Fact]

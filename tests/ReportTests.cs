@@ -31,6 +31,8 @@ namespace Examiner.Tests
             ExamServer server = new ExamServer();
             TestData.TakeExam(server, _userA, examA);
             TestData.TakeExam(server, userB, _examB);
+            // User C has begun exam A and not finished it: that is no result yet.
+            Assert.NotNull(server.beginExamTest(TestData.AddUser(_db, _groupA, "User C", "").Guid, examA.Guid, ""));
         }
 
         public void Dispose()

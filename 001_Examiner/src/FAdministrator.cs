@@ -118,7 +118,14 @@ namespace Examiner
                 }
             }
 
+            lvwPendingExams_SelectedIndexChanged(this, EventArgs.Empty);
+
             lvwPassedExams.Items.Clear();
+
+            if (tvwUsers.SelectedNode == null)
+            {
+                return;
+            }
 
             foreach (KeyValuePair<Guid, PassedExam> passedExam in (tvwUsers.SelectedNode.Tag as Examinee).PassedExams)
             {
@@ -135,8 +142,17 @@ namespace Examiner
         {
             lvwExams.Items.Clear();
 
-            IList<Exam> exams = _examDatabase.GetExams();
-            foreach (Exam exam in exams)
+            // The exams that some group or user has pending: a deleted exam stays in the database
+            // only for the results registered for it.
+            Dictionary<Guid, Exam> exams = new Dictionary<Guid, Exam>();
+            foreach (Examinee examinee in _examDatabase.GetExaminees())
+            {
+                foreach (Exam exam in examinee.PendingExams.Values)
+                {
+                    exams[exam.Guid] = exam;
+                }
+            }
+            foreach (Exam exam in exams.Values)
             {
                 ListViewItem item = new ListViewItem(exam.Text);
                 item.Tag = exam;
@@ -183,7 +199,6 @@ namespace Examiner
             cboDateOperator.SelectedIndex = 0;
 
             lvSorter = new ColumnSorter.ListViewColumnSorter();
-            this.lvwReport.ListViewItemSorter = lvSorter;
         }
 
         private void fileNewToolStripMenuItem_Click(object sender, EventArgs e)
@@ -313,8 +328,12 @@ namespace Examiner
                         {
                             tvwUsers.SelectedNode = node.PrevNode;
                         }
+                        else
+                        {
+                            tvwUsers.SelectedNode = node.Parent;
+                        }
 
-                    tvwUsers.Nodes.Remove(node);
+                    node.Remove();
                 }
             }
         }
@@ -828,24 +847,22 @@ namespace Examiner
 
         private void btnRemoveExam_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem exam in lvwExams.SelectedItems)
+            IList<Examinee> examinees = _examDatabase.GetExaminees();
+            foreach (ListViewItem passedExam in lvwPendingExams.SelectedItems)
             {
-                IList<Examinee> examinees = _examDatabase.GetExaminees();
-                foreach (ListViewItem passedExam in lvwPendingExams.SelectedItems)
+                foreach (Examinee examinee in examinees)
                 {
-                    foreach (Examinee examinee in examinees)
-                    {
-                        examinee.PendingExams.Remove((passedExam.Tag as Exam).Guid);
-                    }
+                    examinee.PendingExams.Remove((passedExam.Tag as Exam).Guid);
                 }
 
-                ShowExanineeExams();
-            }
-
-            foreach (ListViewItem item in lvwPendingExams.SelectedItems)
-            {
-                lvwPendingExams.Items.Remove(item);
-                (tvwUsers.SelectedNode.Tag as Examinee).PendingExams.Remove((item.Tag as Exam).Guid);
+                foreach (ListViewItem exam in lvwExams.Items)
+                {
+                    if ((exam.Tag as Exam).Guid == (passedExam.Tag as Exam).Guid)
+                    {
+                        lvwExams.Items.Remove(exam);
+                        break;
+                    }
+                }
             }
 
             _examDatabase.Commit();
@@ -1056,6 +1073,9 @@ namespace Examiner
                 lvSorter.Order = SortOrder.Ascending;
             }
 
+            // Set on the first click: under Mono a sorter that is set re-sorts the report on every
+            // item added, and with no order yet that would shuffle the rows.
+            listView.ListViewItemSorter = lvSorter;
             listView.Sort();
         }
     }

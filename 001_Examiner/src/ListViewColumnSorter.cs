@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ColumnSorter
@@ -21,6 +23,14 @@ namespace ColumnSorter
             set { _order = value; }
         }
 
+        // The number in a text such as "75,00 %", without its per-cent sign and spaces.
+        private static bool TryParseNumber(string text, out double number)
+        {
+            string digits = text.Replace(NumberFormatInfo.CurrentInfo.PercentSymbol, "");
+            digits = new string(Array.FindAll(digits.ToCharArray(), delegate(char c) { return !char.IsWhiteSpace(c); }));
+            return double.TryParse(digits, NumberStyles.Float, CultureInfo.CurrentCulture, out number);
+        }
+
         public int Compare(object x, object y)
         {
             if (_order == SortOrder.None)
@@ -28,7 +38,23 @@ namespace ColumnSorter
                 return 0;
             }
 
-            int result = string.Compare(((ListViewItem)x).SubItems[_sortColumn].Text, ((ListViewItem)y).SubItems[_sortColumn].Text);
+            string textX = ((ListViewItem)x).SubItems[_sortColumn].Text;
+            string textY = ((ListViewItem)y).SubItems[_sortColumn].Text;
+            double numberX, numberY;
+            DateTime dateX, dateY;
+            int result;
+            if (TryParseNumber(textX, out numberX) && TryParseNumber(textY, out numberY))
+            {
+                result = numberX.CompareTo(numberY);
+            }
+            else if (DateTime.TryParse(textX, out dateX) && DateTime.TryParse(textY, out dateY))
+            {
+                result = dateX.CompareTo(dateY);
+            }
+            else
+            {
+                result = string.Compare(textX, textY);
+            }
             return _order == SortOrder.Ascending ? result : -result;
         }
     }

@@ -206,14 +206,14 @@ namespace Examiner
         {
             return _objectContainer.Query<PassedExam>(delegate(PassedExam results)
                 {
-                    bool ret = true;
-                    if (userGroups.Count > 0)
+                    IList<User> users = _objectContainer.Query<User>(delegate(User user) 
                     {
-                        IList<User> users = _objectContainer.Query<User>(delegate(User user) 
-                        {
-                            return user.PassedExams.ContainsKey(results.Guid);
-                        });
-                        ret = (users.Count > 0 && userGroups.Contains(GetUserGroup(users[0].GroupGuid)));
+                        return user.PassedExams.ContainsKey(results.Guid);
+                    });
+                    bool ret = users.Count > 0;
+                    if (ret && userGroups.Count > 0)
+                    {
+                        ret = userGroups.Contains(GetUserGroup(users[0].GroupGuid));
                     }
                     if (ret && exams.Count > 0)
                     {
