@@ -206,14 +206,11 @@ namespace Examiner
         {
             return _objectContainer.Query<PassedExam>(delegate(PassedExam results)
                 {
-                    IList<User> users = _objectContainer.Query<User>(delegate(User user) 
-                    {
-                        return user.PassedExams.ContainsKey(results.Guid);
-                    });
-                    bool ret = users.Count > 0;
+                    User owner = GetUserOfPassedExam(results.Guid);
+                    bool ret = owner.PassedExams.ContainsKey(results.Guid);
                     if (ret && userGroups.Count > 0)
                     {
-                        ret = userGroups.Contains(GetUserGroup(users[0].GroupGuid));
+                        ret = userGroups.Contains(GetUserGroup(owner.GroupGuid));
                     }
                     if (ret && exams.Count > 0)
                     {
