@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,6 +9,43 @@ namespace Examiner.Tests
 {
     public class AdministratorTests
     {
+        private static object Call(FAdministrator administrator, string name, params object[] args)
+        {
+            return typeof(FAdministrator).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(administrator, args);
+        }
+
+        private static T Get<T>(FAdministrator administrator, string name)
+        {
+            return (T)typeof(FAdministrator).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(administrator);
+        }
+
+        [Fact]
+        public void ExamListShowsTheSelectedGroupsExamsAndDeleteTakesOneFromThatGroup()
+        {
+            string fileName = Path.Combine(TestData.NewFolder(), "exams.xdb");
+            ExamDatabase db = new ExamDatabase();
+            ExamDatabase.CreateDataBase(fileName, db);
+            TestData.AddGroup(db, "first", TestData.MakeExam("A", false));
+            TestData.AddGroup(db, "second", TestData.MakeExam("B", true), TestData.MakeExam("C", false));
+            db.Close();
+
+            FAdministrator administrator = new FAdministrator();
+            administrator.Show();
+            Call(administrator, "OpenDatabase", fileName, false);
+            TreeView groups = Get<TreeView>(administrator, "tvwUsers");
+            ListView exams = Get<ListView>(administrator, "lvwPendingExams");
+
+            groups.SelectedNode = groups.Nodes[1];
+            Assert.Equal(new string[] { "B", "C" }, new string[] { exams.Items[0].Text, exams.Items[1].Text });
+
+            exams.Items[0].Selected = true;
+            Call(administrator, "lvwPendingExams_KeyDown", exams, new KeyEventArgs(Keys.Delete));
+            Assert.Equal("C", ((ListViewItem)Assert.Single(exams.Items)).Text);
+            Assert.Equal("C", Assert.Single((groups.Nodes[1].Tag as UserGroup).PendingExams.Values).Text);
+            Assert.Single((groups.Nodes[0].Tag as UserGroup).PendingExams.Values);
+            administrator.Close();
+        }
+
         [Fact]
         public void ReportSortsByTheClickedColumnBothWays()
         {

@@ -193,9 +193,9 @@ namespace Examiner
             this.mnuToolsStartExamServer.Size = new System.Drawing.Size(275, 22);
             this.mnuToolsStartExamServer.Text = "&Запустить экзаменационный сервер";
             this.mnuToolsStartExamServer.Click += new System.EventHandler(this.mnuToolsStartExamServer_Click);
-            this.saveFileDialog1.DefaultExt = "*.xdb";
+            this.saveFileDialog1.DefaultExt = "xdb";
             this.saveFileDialog1.Filter = "Экзаменационные базы данных (*.xdb)|*.xdb|Все файлы (*.*)|*.*";
-            this.openFileDialog1.DefaultExt = "*.xdb";
+            this.openFileDialog1.DefaultExt = "xdb";
             this.openFileDialog1.Filter = "Экзаменационные базы данных (*.xdb)|*.xdb|Все файлы (*.*)|*.*";
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripStatusLabel1});

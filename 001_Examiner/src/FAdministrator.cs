@@ -107,9 +107,9 @@ namespace Examiner
         {
             lvwPendingExams.Items.Clear();
 
-            if (tvwUsers.Nodes.Count > 0)
+            if (tvwUsers.SelectedNode != null)
             {
-                foreach (Exam exam in (tvwUsers.Nodes[0].Tag as Examinee).PendingExams.Values)
+                foreach (Exam exam in (tvwUsers.SelectedNode.Tag as Examinee).PendingExams.Values)
                 {
                     ListViewItem item = new ListViewItem(exam.Text);
                     item.Tag = exam;
@@ -390,6 +390,7 @@ namespace Examiner
         private void lvwPendingExams_SelectedIndexChanged(object sender, EventArgs e)
         {
             btnRemoveExam.Enabled = lvwPendingExams.SelectedItems.Count > 0;
+            btnRemoveExamineeExam.Enabled = lvwPendingExams.SelectedItems.Count > 0;
             btnEditExam.Enabled = lvwPendingExams.SelectedItems.Count == 1;
             mnuToolsCreatePaperTests.Enabled = lvwPendingExams.SelectedItems.Count > 0;
         }
@@ -446,7 +447,7 @@ namespace Examiner
             dlg.rbnUser.Enabled = (tvwUsers.SelectedNode.Tag is User) ? true : false;
             dlg.rbnAllUsers.Checked = true;
             dlg.txtLength.Value = _passwordLength;
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog() == DialogResult.OK && dlg.txtDictionary.Text.Length > 0)
             {
                 _passwordDictionary = dlg.txtDictionary.Text;
                 _passwordLength = (int)dlg.txtLength.Value;
@@ -678,6 +679,8 @@ namespace Examiner
                 _toPrintCopy.Remove(ug);
             }
 
+            f.Dispose();
+
             if (_toPrintCopy.Count > 0)
             {
                 e.HasMorePages = true;
@@ -697,8 +700,6 @@ namespace Examiner
         {
             if (tabControl1.SelectedTab == tabpgReport)
             {
-                btnRefreshReport_Click(sender, e);
-
                 clbGroups.Items.Clear();
                 foreach (UserGroup group in _examDatabase.GetUserGroups())
                 {
@@ -714,6 +715,8 @@ namespace Examiner
                 cboDateOperator.SelectedIndex = 0;
                 chkExamGroups.Checked = false;
                 chkExams.Checked = false;
+
+                btnRefreshReport_Click(sender, e);
             }
         }
 
@@ -931,7 +934,7 @@ namespace Examiner
 
         private void lvwExams_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mnuToolsCreatePaperTests.Enabled = lvwExams.SelectedItems.Count > 0;
+            mnuToolsCreatePaperTests.Enabled = lvwPendingExams.SelectedItems.Count > 0;
             btnAddExamineeExam.Enabled = tvwUsers.SelectedNode != null && lvwExams.SelectedItems.Count > 0;
             if (btnAddExamineeExam.Enabled)
             {
@@ -949,8 +952,8 @@ namespace Examiner
                 btnAddExamineeExam.Enabled = found;
             }
 
-            btnEditExam.Enabled = lvwExams.SelectedItems.Count == 1;
-            btnRemoveExam.Enabled = lvwExams.SelectedItems.Count > 0;
+            btnEditExam.Enabled = lvwPendingExams.SelectedItems.Count == 1;
+            btnRemoveExam.Enabled = lvwPendingExams.SelectedItems.Count > 0;
         }
 
         private void clbGroups_ItemCheck(object sender, ItemCheckEventArgs e)
