@@ -21,6 +21,12 @@ namespace Examiner
                     DeflateStream deflateStream = new DeflateStream(compressedStream, CompressionMode.Decompress);
                     byte[] outArray = new byte[_textLength];
                     int readBytes = deflateStream.Read(outArray, 0, _textLength);
+                    int read;
+                    while (readBytes < _textLength && (read = deflateStream.Read(outArray, readBytes, _textLength - readBytes)) > 0)
+                    {
+                        readBytes += read;
+                    }
+                    deflateStream.Close();
                     return Encoding.Unicode.GetString(outArray);
                 }
                 else

@@ -7,6 +7,8 @@ namespace Examiner
     {
         private static ExamDatabase _examDatabase;
 
+        private static Random _random = new Random();
+
         public static ExamDatabase ExamDatabase
         {
             get { return ExamServer._examDatabase; }
@@ -113,8 +115,11 @@ namespace Examiner
                         user.CurrentExam.NumberOfRightAnswers.Add(topic, 0);
                         for (int i = 0; i < topic.NumberOfQuestions; i++)
                         {
-                            Random r = new Random();
-                            int index = r.Next(questions.Count);
+                            int index;
+                            lock (_random)
+                            {
+                                index = _random.Next(questions.Count);
+                            }
                             foreach (Question question in questions)
                             {
                                 if (index == 0)
@@ -133,6 +138,7 @@ namespace Examiner
                     }
                     catch
                     {
+                        user.CurrentExam = null;
                         return null;
                     }
                 }
@@ -165,6 +171,11 @@ namespace Examiner
 
             UserGroup userGroup = _examDatabase.GetUserGroup(user.GroupGuid);
             if (userGroup == null)
+            {
+                return null;
+            }
+
+            if (user.CurrentExam == null)
             {
                 return null;
             }

@@ -30,31 +30,37 @@ namespace Examiner
         public static void WriteToFile(string fileName, List<Question> questions)
         {
             XmlTextWriter writer = new XmlTextWriter(fileName, Encoding.UTF8);
-            writer.Formatting = Formatting.Indented;
-            writer.WriteStartDocument(true);
-            writer.WriteStartElement("Questions");
-            foreach (Question question in questions)
+            try
             {
-                writer.WriteStartElement("Question");
-                writer.WriteAttributeString("Guid", question.Guid.ToString());
-                writer.WriteStartElement("Text");
-                writer.WriteCData(question.Text);
-                writer.WriteEndElement();
-                foreach (Answer answer in question.Answers)
+                writer.Formatting = Formatting.Indented;
+                writer.WriteStartDocument(true);
+                writer.WriteStartElement("Questions");
+                foreach (Question question in questions)
                 {
-                    writer.WriteStartElement("Answer");
-                    writer.WriteAttributeString("Guid", answer.Guid.ToString());
-                    writer.WriteAttributeString("IsRight", answer.IsRight.ToString());
+                    writer.WriteStartElement("Question");
+                    writer.WriteAttributeString("Guid", question.Guid.ToString());
                     writer.WriteStartElement("Text");
-                    writer.WriteCData(answer.Text);
+                    writer.WriteCData(question.Text);
                     writer.WriteEndElement();
+                    foreach (Answer answer in question.Answers)
+                    {
+                        writer.WriteStartElement("Answer");
+                        writer.WriteAttributeString("Guid", answer.Guid.ToString());
+                        writer.WriteAttributeString("IsRight", answer.IsRight.ToString());
+                        writer.WriteStartElement("Text");
+                        writer.WriteCData(answer.Text);
+                        writer.WriteEndElement();
+                        writer.WriteEndElement();
+                    }
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
+                writer.WriteEndDocument();
             }
-            writer.WriteEndElement();
-            writer.WriteEndDocument();
-            writer.Close();
+            finally
+            {
+                writer.Close();
+            }
         }
 
         public static List<Question> ReadFromFile(string fileName)
