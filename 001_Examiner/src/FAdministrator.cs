@@ -934,7 +934,6 @@ namespace Examiner
 
         private void lvwExams_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mnuToolsCreatePaperTests.Enabled = lvwPendingExams.SelectedItems.Count > 0;
             btnAddExamineeExam.Enabled = tvwUsers.SelectedNode != null && lvwExams.SelectedItems.Count > 0;
             if (btnAddExamineeExam.Enabled)
             {
@@ -952,8 +951,7 @@ namespace Examiner
                 btnAddExamineeExam.Enabled = found;
             }
 
-            btnEditExam.Enabled = lvwPendingExams.SelectedItems.Count == 1;
-            btnRemoveExam.Enabled = lvwPendingExams.SelectedItems.Count > 0;
+            lvwPendingExams_SelectedIndexChanged(sender, e);
         }
 
         private void clbGroups_ItemCheck(object sender, ItemCheckEventArgs e)
