@@ -103,7 +103,7 @@ namespace Examiner
             }
         }
 
-        private void ShowExanineeExams()
+        private void ShowExamineeExams()
         {
             lvwPendingExams.Items.Clear();
 
@@ -260,7 +260,7 @@ namespace Examiner
 
                 tvwUsers.SelectedNode = n;
 
-                SyncPengingExams();
+                SyncPendingExams();
             }
         }
 
@@ -276,7 +276,7 @@ namespace Examiner
                 node.Tag = userGroup;
                 tvwUsers.SelectedNode = node;
 
-                SyncPengingExams();
+                SyncPendingExams();
             }
         }
 
@@ -350,7 +350,7 @@ namespace Examiner
             printUserPasswordToolStripMenuItem.Enabled = tvwUsers.SelectedNode != null && tvwUsers.SelectedNode.Tag is User;
             if(tvwUsers.SelectedNode != null)
             {
-                ShowExanineeExams();
+                ShowExamineeExams();
             }
             else
             {
@@ -870,7 +870,7 @@ namespace Examiner
 
             _examDatabase.Commit();
 
-            ShowExanineeExams();
+            ShowExamineeExams();
         }
 
         private void btnAddExamineeExam_Click(object sender, EventArgs e)
@@ -895,7 +895,7 @@ namespace Examiner
             }
         }
 
-        private void SyncPengingExams()
+        private void SyncPendingExams()
         {
             for (int i = 0; i < tvwUsers.Nodes.Count; i++)
             {
@@ -910,7 +910,7 @@ namespace Examiner
                 }
             }
 
-            ShowExanineeExams();
+            ShowExamineeExams();
         }
 
         private void btnNewExam_Click(object sender, EventArgs e)
@@ -928,7 +928,7 @@ namespace Examiner
                 item.SubItems.Add(exam.Training ? "Да" : "Нет");
                 item.Selected = true;
 
-                SyncPengingExams();
+                SyncPendingExams();
             }
         }
 
