@@ -444,7 +444,7 @@ namespace Examiner
         {
             FCreatePasswords dlg = new FCreatePasswords();
             dlg.txtDictionary.Text = _passwordDictionary;
-            dlg.rbnUser.Enabled = (tvwUsers.SelectedNode.Tag is User) ? true : false;
+            dlg.rbnUser.Enabled = tvwUsers.SelectedNode.Tag is User;
             dlg.rbnAllUsers.Checked = true;
             dlg.txtLength.Value = _passwordLength;
             if (dlg.ShowDialog() == DialogResult.OK && dlg.txtDictionary.Text.Length > 0)
@@ -749,7 +749,7 @@ namespace Examiner
                 int questionsCount = 0;
                 double rightAnswers = 0;
 
-                foreach(KeyValuePair<Examiner.Topic,double> item1 in exam.NumberOfRightAnswers) {
+                foreach(KeyValuePair<Topic,double> item1 in exam.NumberOfRightAnswers) {
                     questionsCount += item1.Key.NumberOfQuestions;
                     rightAnswers += item1.Value;
                 }
@@ -1044,8 +1044,8 @@ namespace Examiner
 
         private void chkExamGroups_CheckStateChanged(object sender, EventArgs e)
         {
-            btnRefreshReport.Enabled = (chkExamGroups.CheckState != CheckState.Unchecked &&
-                chkExams.CheckState != CheckState.Unchecked) ? true : false;
+            btnRefreshReport.Enabled = chkExamGroups.CheckState != CheckState.Unchecked &&
+                chkExams.CheckState != CheckState.Unchecked;
         }
 
         private void cboDateOperator_SelectedIndexChanged(object sender, EventArgs e)

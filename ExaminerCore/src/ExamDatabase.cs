@@ -150,30 +150,25 @@ namespace Examiner
 
         public IList<User> GetUsers() 
         {
-            IList<User> users = _objectContainer.Query<User>(typeof(User));
-            return users;
+            return _objectContainer.Query<User>(typeof(User));
         }
 
         public IList<User> GetUsers(System.Guid groupGuid)
         {
-            IList<User> users = _objectContainer.Query<User>(delegate (User user) { return user.GroupGuid == groupGuid; });
-            return users;
+            return _objectContainer.Query<User>(delegate (User user) { return user.GroupGuid == groupGuid; });
         }   
 
         public IList<Exam> GetExams()
         {
-            IList<Exam> exams = _objectContainer.Query<Exam>(typeof(Exam));
-            return exams;
+            return _objectContainer.Query<Exam>(typeof(Exam));
         }
 
         public IList<UserGroup> GetUserGroups() {
-            IList<UserGroup> userGroups = _objectContainer.Query<UserGroup>(typeof(UserGroup));
-            return userGroups;
+            return _objectContainer.Query<UserGroup>(typeof(UserGroup));
         }
 
         public IList<Examinee> GetExaminees() {
-            IList<Examinee> examinees = _objectContainer.Query<Examinee>(typeof(Examinee));
-            return examinees;
+            return _objectContainer.Query<Examinee>(typeof(Examinee));
         }
 
         public UserGroup GetUserGroup(System.Guid groupGuid)

@@ -223,7 +223,7 @@ namespace Examiner
                 if (!error)
                 {
                     Topic topic = user.CurrentExam.QuestionTopics[question.Guid];
-                    double point = (double)nAnswers / (double)(nUserAnswers);
+                    double point = (double)nAnswers / nUserAnswers;
                     if (point < 0.5)
                     {
                         point = 0;

@@ -74,13 +74,13 @@ namespace Examiner
 
             foreach (XmlNode questionNode in questionNodes)
             {
-                Question question = new Question(new Guid(questionNode.Attributes["Guid"].Value.ToString()));
+                Question question = new Question(new Guid(questionNode.Attributes["Guid"].Value));
                 question.Text = questionNode.SelectSingleNode(".//Text").InnerText;
 
                 XmlNodeList answerNodes = questionNode.SelectNodes(".//Answer");
                 foreach (XmlNode answerNode in answerNodes)
                 {
-                    Answer answer = new Answer(new Guid(answerNode.Attributes["Guid"].Value.ToString()));
+                    Answer answer = new Answer(new Guid(answerNode.Attributes["Guid"].Value));
                     answer.Text = answerNode.SelectSingleNode(".//Text").InnerText;
                     answer.IsRight = (string.Compare(answerNode.Attributes["IsRight"].InnerText, "True", true) == 0);
                     question.Answers.Add(answer);
