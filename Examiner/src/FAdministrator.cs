@@ -243,22 +243,22 @@ namespace Examiner
 
                 ug.Users.Add(user.Guid);
 
-                TreeNode n = node.Nodes.Add(user.Text);
-                n.Tag = user;
+                TreeNode userNode = node.Nodes.Add(user.Text);
+                userNode.Tag = user;
                 _examDatabase.Users.Add(user);
 
-                TreeNode pnode;
+                TreeNode passwordNode;
                 if (dlg.UserPassword.Length == 0)
                 {
-                    pnode = n.Nodes.Add("Пароль отсутствует");
+                    passwordNode = userNode.Nodes.Add("Пароль отсутствует");
                 }
                 else
                 {
-                    pnode = n.Nodes.Add("Пароль: " + dlg.UserPassword);
+                    passwordNode = userNode.Nodes.Add("Пароль: " + dlg.UserPassword);
                 }
-                pnode.Tag = user;
+                passwordNode.Tag = user;
 
-                tvwUsers.SelectedNode = n;
+                tvwUsers.SelectedNode = userNode;
 
                 SyncPendingExams();
             }
@@ -646,7 +646,7 @@ namespace Examiner
 
             float vPos = 0;
             float fHeight = f.GetHeight(e.Graphics);
-            int linesPerPage = e.MarginBounds.Height;
+            int pageHeight = e.MarginBounds.Height;
 
             UserGroup[] userGroups = new UserGroup[_toPrintCopy.Keys.Count];
             _toPrintCopy.Keys.CopyTo(userGroups, 0);
@@ -656,7 +656,7 @@ namespace Examiner
                 _toPrintCopy[ug].CopyTo(users);
                 foreach (User u in users)
                 {
-                    if (vPos + 2 * fHeight > linesPerPage)
+                    if (vPos + 2 * fHeight > pageHeight)
                     {
                         break;
                     }
@@ -749,9 +749,9 @@ namespace Examiner
                 int questionsCount = 0;
                 double rightAnswers = 0;
 
-                foreach(KeyValuePair<Topic,double> item1 in exam.NumberOfRightAnswers) {
-                    questionsCount += item1.Key.NumberOfQuestions;
-                    rightAnswers += item1.Value;
+                foreach(KeyValuePair<Topic,double> topicResult in exam.NumberOfRightAnswers) {
+                    questionsCount += topicResult.Key.NumberOfQuestions;
+                    rightAnswers += topicResult.Value;
                 }
                 item.SubItems.Add(string.Format("{0:P}",rightAnswers / questionsCount));
 
@@ -851,16 +851,16 @@ namespace Examiner
         private void btnRemoveExam_Click(object sender, EventArgs e)
         {
             IList<Examinee> examinees = _examDatabase.GetExaminees();
-            foreach (ListViewItem passedExam in lvwPendingExams.SelectedItems)
+            foreach (ListViewItem pendingExam in lvwPendingExams.SelectedItems)
             {
                 foreach (Examinee examinee in examinees)
                 {
-                    examinee.PendingExams.Remove((passedExam.Tag as Exam).Guid);
+                    examinee.PendingExams.Remove((pendingExam.Tag as Exam).Guid);
                 }
 
                 foreach (ListViewItem exam in lvwExams.Items)
                 {
-                    if ((exam.Tag as Exam).Guid == (passedExam.Tag as Exam).Guid)
+                    if ((exam.Tag as Exam).Guid == (pendingExam.Tag as Exam).Guid)
                     {
                         lvwExams.Items.Remove(exam);
                         break;
@@ -885,11 +885,11 @@ namespace Examiner
                 {
                     examinee.PendingExams.Add(exam.Guid, exam);
 
-                    ListViewItem item2 = new ListViewItem(exam.Text);
-                    item2.Tag = exam;
-                    item2.SubItems.Add(exam.Training ? "Да" : "Нет");
-                    lvwPendingExams.Items.Add(item2);
-                    item2.Selected = true;
+                    ListViewItem pendingItem = new ListViewItem(exam.Text);
+                    pendingItem.Tag = exam;
+                    pendingItem.SubItems.Add(exam.Training ? "Да" : "Нет");
+                    lvwPendingExams.Items.Add(pendingItem);
+                    pendingItem.Selected = true;
                     item.Selected = false;
                 }
             }

@@ -198,8 +198,8 @@ namespace Examiner
                 }
 
                 bool error = false;
-                int nAnswers = 0;
                 int nUserAnswers = 0;
+                int nRightAnswers = 0;
 
                 foreach (Answer answer in question.Answers)
                 {
@@ -207,11 +207,11 @@ namespace Examiner
                     bool marked = submitted.Answers.Exists(delegate(Answer a) { return a != null && a.Guid == answerGuid && a.IsRight; });
                     if (ret.Contains(answerGuid))
                     {
-                        nUserAnswers++;
+                        nRightAnswers++;
                     }
                     if (marked)
                     {
-                        nAnswers++;
+                        nUserAnswers++;
                     }
                     if (marked && !ret.Contains(answerGuid))
                     {
@@ -223,7 +223,7 @@ namespace Examiner
                 if (!error)
                 {
                     Topic topic = user.CurrentExam.QuestionTopics[question.Guid];
-                    double point = (double)nAnswers / nUserAnswers;
+                    double point = (double)nUserAnswers / nRightAnswers;
                     if (point < 0.5)
                     {
                         point = 0;
