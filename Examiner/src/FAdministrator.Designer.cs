@@ -329,7 +329,7 @@ namespace Examiner
             this.btnEditUserOrGroup.TabIndex = 33;
             this.btnEditUserOrGroup.Text = "Правка";
             this.btnEditUserOrGroup.UseVisualStyleBackColor = true;
-            this.btnEditUserOrGroup.Click += new System.EventHandler(this.btnEditUserGroup_Click);
+            this.btnEditUserOrGroup.Click += new System.EventHandler(this.btnEditUserOrGroup_Click);
             this.btnNewUser.Enabled = false;
             this.btnNewUser.Location = new System.Drawing.Point(99, 35);
             this.btnNewUser.Name = "btnNewUser";

@@ -485,7 +485,7 @@ namespace Examiner
             }
         }
 
-        private void btnEditUserGroup_Click(object sender, EventArgs e)
+        private void btnEditUserOrGroup_Click(object sender, EventArgs e)
         {
             if (tvwUsers.SelectedNode.Tag is UserGroup)
             {
@@ -533,7 +533,7 @@ namespace Examiner
             {
                 if (btnEditUserOrGroup.Enabled)
                 {
-                    btnEditUserGroup_Click(sender, e);
+                    btnEditUserOrGroup_Click(sender, e);
                 }
             }
             else if (key == Keys.Insert)
